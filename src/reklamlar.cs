@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class reklamlar : MonoBehaviour {
+    public AdmobVNTIS_Interstitial AI;
+
+    // Use this for initialization
+    void Start () {
+
+        // Shows one interstitial each time this component starts.
+        AI = new AdmobVNTIS_Interstitial();
+        AI.showInterstitial();
+
+    }
+	
+}
