@@ -14,24 +14,17 @@ public class MenuTests : Scene
     void OpenMenu()
     {
         Application.LoadLevel("Menu");
-        menu = new GameObject("menu controller").AddComponent<menukontrol>();
-        menu.impact = new AudioClip { name = "click" };
-        menu.araba1 = new GameObject("car 1");
-        menu.araba2 = new GameObject("car 2");
-        menu.araba3 = new GameObject("car 3");
-        menu.menuobj = With<Animator>("menu");
-        for (int level = 2; level <= 20; level++)
-        {
-            var locked = new GameObject("lock " + level);
-            locked.SetActive(false);
-            Set(menu, "l" + level, locked);
-        }
-        menu.loading = new GameObject("loading");
+        menu = Scenes.menu;
     }
 
     bool[] Cars()
     {
         return new[] { menu.araba1.activeSelf, menu.araba2.activeSelf, menu.araba3.activeSelf };
+    }
+
+    GameObject Lock(int level)
+    {
+        return (GameObject)typeof(menukontrol).GetField("l" + level).GetValue(menu);
     }
 
     [Fact]
@@ -66,19 +59,17 @@ public class MenuTests : Scene
     [Fact]
     public void LocksShowUntilTheLevelIsUnlocked()
     {
+        var levels = Enumerable.Range(2, 19);
+        foreach (var level in levels)
+            Lock(level).SetActive(false);
         Engine.Frame(0.25f);
         Assert.False(menu.loading.activeSelf);
-        Assert.All(Enumerable.Range(2, 19), level => Assert.True(Lock(level).activeSelf));
+        Assert.All(levels, level => Assert.True(Lock(level).activeSelf));
 
         PlayerPrefs.SetInt("level5", 1);
         OpenMenu();
         Engine.Frame(0.25f);
-        Assert.All(Enumerable.Range(2, 19), level => Assert.Equal(level != 5, Lock(level).activeSelf));
-    }
-
-    GameObject Lock(int level)
-    {
-        return (GameObject)typeof(menukontrol).GetField("l" + level).GetValue(menu);
+        Assert.All(levels, level => Assert.Equal(level != 5, Lock(level).activeSelf));
     }
 
     [Fact]

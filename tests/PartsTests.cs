@@ -1,26 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 
 public class PartsTests : Scene
 {
-    public PartsTests()
-    {
-        Application.LoadLevel("CarParking_1");
-    }
-
-    static startransform Stars()
-    {
-        var panel = new GameObject("star panel").AddComponent<startransform>();
-        panel.impact = new AudioClip { name = "star" };
-        panel.star1 = new GameObject("star 1");
-        panel.star2 = new GameObject("star 2");
-        panel.star3 = new GameObject("star 3");
-        return panel;
-    }
-
     static int Shown(startransform panel)
     {
         return (panel.star1.activeSelf ? 1 : 0) + (panel.star2.activeSelf ? 1 : 0) + (panel.star3.activeSelf ? 1 : 0);
@@ -30,16 +14,13 @@ public class PartsTests : Scene
     public void StarsShowHalfASecondApartAsManyAsDrawn()
     {
         var drawn = new HashSet<int>();
-        var caller = new GameObject("star caller").AddComponent<starcekilcek>();
-        for (int round = 0; drawn.Count < 3; round++)
+        while (drawn.Count < 3)
         {
             Application.LoadLevel("CarParking_1");
-            var panel = Stars();
-            caller = new GameObject("star caller").AddComponent<starcekilcek>();
-            caller.starobj = panel.gameObject;
             Engine.Frame(0.25f);
+            var panel = Scenes.stars.starobj.GetComponent<startransform>();
             int sounds = Lines("star panel: sound star");
-            caller.starbaslat();
+            Scenes.stars.starbaslat();
             drawn.Add(panel.deger);
             Assert.InRange(panel.deger, 1, 3);
             Assert.Equal(1, Shown(panel));
@@ -53,20 +34,21 @@ public class PartsTests : Scene
         }
 
         Application.LoadLevel("CarParking_1");
-        var failed = Stars();
-        caller = new GameObject("star caller").AddComponent<starcekilcek>();
-        caller.starobj = failed.gameObject;
         Engine.Frame(0.25f);
-        caller.starbaslatfail();
+        var failed = Scenes.stars.starobj.GetComponent<startransform>();
+        failed.deger = 3;
+        Scenes.stars.starbaslatfail();
         Engine.Frame(1f);
         Assert.True(failed.star1.activeSelf);
         Assert.Equal(1, Shown(failed));
+        Assert.Equal(3, failed.deger);
     }
 
     [Fact]
     public void PedalInputRisesWhilePressedAndFallsWhenReleased()
     {
-        var pedal = new GameObject("gas pedal").AddComponent<RCCUIController>();
+        Application.LoadLevel("CarParking_1");
+        var pedal = Scenes.control.gasbutton.GetComponent<RCCUIController>();
         Engine.Frame(0.25f);
         pedal.OnPointerDown(new PointerEventData());
         Engine.Frame(0.25f);
@@ -83,10 +65,8 @@ public class PartsTests : Scene
     [Fact]
     public void DashboardShowsRoundedValuesAndGears()
     {
-        var display = new GameObject("dashboard").AddComponent<RCCUIDashboardDisplay>();
-        display.RPMLabel = new GameObject("rpm").AddComponent<Text>();
-        display.KMHLabel = new GameObject("speed").AddComponent<Text>();
-        display.GearLabel = new GameObject("gear").AddComponent<Text>();
+        Application.LoadLevel("CarParking_1");
+        var display = Scenes.display;
         var inputs = display.GetComponent<RCCDashboardInputs>();
         inputs.RPM = 1520.6f;
         inputs.KMH = 12.4f;
@@ -103,11 +83,11 @@ public class PartsTests : Scene
     [Fact]
     public void EachAdScriptShowsOneInterstitialWhenItStarts()
     {
-        new GameObject("menu ads").AddComponent<reklam>();
+        Application.LoadLevel("Menu");
         Engine.Frame(0.25f);
         Engine.Frame(0.25f);
         Assert.Equal(1, Lines("interstitial shows"));
-        new GameObject("level ads").AddComponent<reklamlar>();
+        Application.LoadLevel("CarParking_1");
         Engine.Frame(0.25f);
         Assert.Equal(2, Lines("interstitial shows"));
     }
