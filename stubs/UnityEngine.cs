@@ -4,6 +4,7 @@
 // once to the console.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -81,7 +82,7 @@ namespace UnityEngine
 
         internal List<MonoBehaviour> scripts()
         {
-            return components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c);
+            return components.OfType<MonoBehaviour>().ToList();
         }
 
         /// <summary>
@@ -269,18 +270,16 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            var running = objects.FindAll(o => o.activeSelf).ConvertAll(o => o.scripts());
-            foreach (var scripts in running)
-                foreach (var script in scripts)
-                    if (!script.started && Runs(script))
-                    {
-                        script.started = true;
-                        Call(script, "Start");
-                    }
-            foreach (var scripts in running)
-                foreach (var script in scripts)
-                    if (script.started && Runs(script))
-                        Call(script, "Update");
+            var running = objects.Where(o => o.activeSelf).SelectMany(o => o.scripts()).ToList();
+            foreach (var script in running)
+                if (!script.started && Runs(script))
+                {
+                    script.started = true;
+                    Call(script, "Start");
+                }
+            foreach (var script in running)
+                if (script.started && Runs(script))
+                    Call(script, "Update");
             while (true)
             {
                 int next = -1;
