@@ -1,8 +1,3 @@
-using System.Security.Cryptography.X509Certificates;
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-
 /// <summary>
 /// Kinds of hit a game can report; order sets each member's integer value.
 /// </summary>
